@@ -86,7 +86,7 @@ public class game_main : MonoBehaviour {
 
 	public int[] dial_a = new int[8];
 	public GameObject[] ButtonDial_A = new GameObject[8];
-	public Sprite[] Dial_A_Pic = new Sprite[3];
+	public Sprite[] Dial_A_Pic = new Sprite[4];
 
 	public int[] dial_b = new int[3];
 	public GameObject[] ButtonDial_B = new GameObject[3];
@@ -276,7 +276,23 @@ public class game_main : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		// Counts the speech bubble and broom timers down; each hides its objects at 0.
+		if(g_root.s_cnt > 0){
+			g_root.s_cnt--;
+		}
+		if(g_root.bt_l_cnt > 0){
+			g_root.bt_l_cnt--;
+		}
+		if(g_root.s_cnt == 0){
+			Serifu001.SetActive(false);
+			Serifu002.SetActive(false);
+			Serifu101.SetActive(false);
+			Serifu102.SetActive(false);
+			Houki_R.SetActive(false);
+		}
+		if(g_root.bt_l_cnt == 0){
+			Houki_L.SetActive(false);
+		}
 	}
 
 	public void itemUPback(){
