@@ -49,13 +49,15 @@ public class g_root : MonoBehaviour {
 	public AudioSource sound01;
 
 
-     int width = Screen.width;
-     int height = Screen.height;
+     int width;
+     int height;
 
 
 	// Initialization------------------------------------------------------
 	void Start () { 
 	sound01 = GetComponent<AudioSource>();
+	width = Screen.width;
+	height = Screen.height;
 
 
 	// Single touch keeps one tap from hitting two buttons at once.
@@ -129,7 +131,7 @@ public class g_root : MonoBehaviour {
 
 
 	sound01.PlayOneShot(sound01.clip);
-    // The scene choice compares the screen size read when this component was created. Game_02 is
+    // The scene choice compares the screen size read at Start. Game_02 is
     // picked when width * 1.6 exceeds height, so 1080x1920 gives 1728 < 1920 and loads Game_01,
     // while 1080x1600 gives 1728 > 1600 and loads Game_02.
     if (width * 1.6f > height) { SceneManager.LoadScene("Game_02"); }

@@ -102,8 +102,8 @@ public class game_main : MonoBehaviour {
 
 	private string chk_m = "ZZZZ";
 
-	private int width = Screen.width;
-	private int height = Screen.height;//画面の縦幅
+	private int width;
+	private int height;//画面の縦幅
 
 	// Use this for initialization
 	void Start () {
@@ -131,6 +131,8 @@ public class game_main : MonoBehaviour {
 		dial_d[2] = 0;
 
 		Input.multiTouchEnabled = false;
+		width = Screen.width;
+		height = Screen.height;
 
 		// Hides arrows with no target before DisplayMap redraws them. A value of 0 in move_l,
 		// move_r or move_d means no exit in that direction.
@@ -305,7 +307,7 @@ public class game_main : MonoBehaviour {
 			g_root.save_on = 1;
 			// Picks the ending by screen shape. At 1080x1920, 1728 is not more than 1920, so
 			// "Ending" loads. At 1080x1620, 1728 is more than 1620, so "Ending_B" loads. width and
-			// height are read once, when the component is created.
+			// height are read once, at Start.
 			if(width*1.6f>height){
 				SceneManager.LoadScene("Ending_B");
 			}else{

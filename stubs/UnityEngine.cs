@@ -42,9 +42,15 @@ namespace UnityEngine
 			Console.WriteLine(name + (value ? " shown" : " hidden"));
 		}
 
+		// True while a component's constructor and field initializers run.
+		internal static bool creating;
+
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this };
+			creating = true;
+			T component;
+			try { component = new T(); } finally { creating = false; }
+			component.gameObject = this;
 			components.Add(component);
 			return component;
 		}
@@ -139,11 +145,19 @@ namespace UnityEngine
 		public static bool multiTouchEnabled;
 	}
 
-	// The device's screen: the start sets its size.
+	// The device's screen: the start sets its size. As in the engine, it may not be read while a
+	// component is created, only from Awake or Start on.
 	public static class Screen
 	{
-		public static int width = 1080;
-		public static int height = 1920;
+		static int screenWidth = 1080, screenHeight = 1920;
+		public static int width { get { return Read("width", screenWidth); } set { screenWidth = value; } }
+		public static int height { get { return Read("height", screenHeight); } set { screenHeight = value; } }
+
+		static int Read(string name, int value)
+		{
+			if (GameObject.creating) throw new InvalidOperationException("Screen." + name + " is read while a component is created; read it in Awake or Start");
+			return value;
+		}
 	}
 
 	public static class Application
